@@ -67,7 +67,7 @@ namespace TalsaRia {
 		/// A single static image shared by every button instance.
 		/// </summary>
 		public static System.Drawing.Image PayPalButtonImage { 
-			get{return A.an.paypal_pay_now ; }
+			get{return Properties.Resources.paypal_pay_now ; }
 		}  
 
 		public string ImageValueName {

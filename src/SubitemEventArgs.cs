@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace TalsaRia
+namespace TalsaRia.ListViewEditing
 {
     /// <summary>
     /// Names a ListView item and a sub-item index. Both are set by the constructor and are

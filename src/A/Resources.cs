@@ -1,4 +1,6 @@
-namespace A {
+namespace TalsaRia.Properties {
+    using A;
+
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
