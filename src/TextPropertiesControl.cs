@@ -627,9 +627,9 @@ namespace TalsaRia
             bool canUnderline;
             bool canStrikeOut;
             CDisplayObject.ValidateFont(_Font, out canFull, out canBold, out canItalic, out canUnderline, out canStrikeOut);
-            checkBoxBold.Enabled = canItalic;
-            checkBoxItalic.Enabled = canUnderline;
-            checkBoxUnderline.Enabled = canStrikeOut;
+            checkBoxBold.Enabled = canBold;
+            checkBoxItalic.Enabled = canItalic;
+            checkBoxUnderline.Enabled = canUnderline;
 
             // Any horizontal value other than Centre or Right shows as Left.
             switch (_HJust.Justification)
