@@ -22,7 +22,8 @@ namespace TalsaRia
             DropDownStyle = ComboBoxStyle.DropDownList;
             foreach (FontFamily Family in FontFamily.Families)
             {
-                Items.Add(Family.Name);
+                if (!Items.Contains(Family.Name))
+                    Items.Add(Family.Name);
             }
         }
 
