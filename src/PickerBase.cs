@@ -250,7 +250,7 @@ namespace TalsaRia
 
         public void CloseDropDown()
         {
-            if (mDropDown != null)
+            if (mDropDown != null && mDropDown.Visible)
                 mDropDown.Close();
         }
 
