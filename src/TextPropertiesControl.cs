@@ -613,9 +613,8 @@ namespace TalsaRia
         {
             DisconnectControls();
             fontPicker.Family = _Font.FontName;
-            // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum.
-            // With Minimum 6 and the default Maximum of 100, a size of 5 or 120 throws here.
-            numericUpDown1.Value = (decimal)_Font.FontSize;
+            // A size outside Minimum..Maximum shows at the nearest end; the font keeps its own size.
+            numericUpDown1.Value = Math.Max(numericUpDown1.Minimum, Math.Min(numericUpDown1.Maximum, (decimal)_Font.FontSize));
 
             CDisplayObject.ValidateFont(_Font);
             checkBoxBold.Checked = (_Font.FontStyle & FontStyle.Bold) == FontStyle.Bold;

@@ -72,6 +72,13 @@ namespace TalsaRia.Tests
             Assert.Equal(new[] { false, true, false }, new[] { "checkBoxTop", "checkBoxVCentre", "checkBoxBottom" }.Select(n => Find<CheckBox>(n).Checked));
             Assert.Equal(Color.Red, Find<ColorPicker>("colourPicker").Value);
             Assert.Empty(Events);
+
+            // A size outside the spin box's range shows at its nearest end.
+            Font.FontSize = 120;
+            Control.SetProperties(Font, Colour, HJust, VJust);
+            Assert.Equal(100m, Find<NumericUpDown>("numericUpDown1").Value);
+            Assert.Equal(120F, Font.FontSize);
+            Assert.Empty(Events);
         }
 
         [Fact]
