@@ -53,7 +53,7 @@ namespace TalsaRia {
 			string tResult = A.d.hl(16802);
 			tResult = tResult.Replace( A.d.hl(17090), System.Web.HttpUtility.UrlEncode(ms_BusinessEmail));
 			tResult = tResult.Replace( A.d.hl(17105), System.Web.HttpUtility.UrlEncode(InvoiceID));
-			tResult = tResult.Replace( A.d.hl(17128), System.Web.HttpUtility.UrlEncode(Amount.ToString()));
+			tResult = tResult.Replace( A.d.hl(17128), System.Web.HttpUtility.UrlEncode(Amount.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 			tResult = tResult.Replace( A.d.hl(17145), System.Web.HttpUtility.UrlEncode(ms_Currency.Code));
 			
 			return tResult;
